@@ -5,7 +5,8 @@ namespace Dramevan.Repositories.Migrations
     using System.Data.Entity.Migrations.Infrastructure;
 
     /// <summary>
-    /// Creates the Instructors table, each row optionally linked to one row in Simulations.
+    /// Creates the Instructors table, each row optionally linked to one row in Simulations, and
+    /// replaces Simulations.SimTypeId and the SimTypes table with Simulations.SimTypeName.
     /// </summary>
     public sealed class AddedInstructorsToSimulation : DbMigration, IMigrationMetadata
     {
@@ -22,12 +23,19 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Instructor = c.String(maxLength: 4000, defaultValue: "Instructor"),
+                        Name = c.String(maxLength: 4000, defaultValue: "Instructor"),
                         Simulation_Id = c.Guid(),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("Simulations", t => t.Simulation_Id)
                 .Index(t => t.Simulation_Id);
+
+            // Simulations keep the simulation type's name instead of a key into SimTypes.
+            DropForeignKey("Simulations", "SimTypeId", "SimTypes");
+            DropIndex("Simulations", new[] { "SimTypeId" });
+            DropColumn("Simulations", "SimTypeId");
+            AddColumn("Simulations", "SimTypeName", c => c.String(maxLength: 4000));
+            DropTable("SimTypes");
         }
         
         /// <summary>
@@ -36,6 +44,19 @@ namespace Dramevan.Repositories.Migrations
         /// </summary>
         public override void Down()
         {
+            CreateTable(
+                "SimTypes",
+                c => new
+                    {
+                        Id = c.Int(nullable: false, identity: true),
+                        Name = c.String(maxLength: 4000),
+                    })
+                .PrimaryKey(t => t.Id);
+            
+            AddColumn("Simulations", "SimTypeId", c => c.Int());
+            DropColumn("Simulations", "SimTypeName");
+            CreateIndex("Simulations", "SimTypeId");
+            AddForeignKey("Simulations", "SimTypeId", "SimTypes", "Id");
             // The index is dropped first, while the foreign key and the table it sits on still
             // exist.
             DropIndex("Instructors", new[] { "Simulation_Id" });

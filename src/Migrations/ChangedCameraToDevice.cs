@@ -17,13 +17,11 @@ namespace Dramevan.Repositories.Migrations
             // those tables.
             DropForeignKey("CameraProperties", "CameraId", "Cameras");
             DropForeignKey("CameraProperties", "CameraTemplateId", "CameraTemplates");
-            DropForeignKey("CameraPropertyOptionValues", "CameraPropertyId", "CameraProperties");
             DropForeignKey("Recordings", "CameraId", "Cameras");
             // These indexes were built on the columns whose foreign keys were just dropped. They
             // are removed before the columns and tables go.
             DropIndex("CameraProperties", new[] { "CameraId" });
             DropIndex("CameraProperties", new[] { "CameraTemplateId" });
-            DropIndex("CameraPropertyOptionValues", new[] { "CameraPropertyId" });
             DropIndex("Recordings", new[] { "CameraId" });
             // The foreign keys named here are created when the schema step is applied. The
             // migration generator accepts this table being listed before Devices and
@@ -35,10 +33,10 @@ namespace Dramevan.Repositories.Migrations
                         Id = c.Int(nullable: false, identity: true),
                         DeviceId = c.Int(),
                         DeviceTemplateId = c.Int(),
-                        Checked = c.Boolean(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
-                        TypeValue = c.String(maxLength: 4000),
-                        IsExpanded = c.Boolean(nullable: false),
+                        ReadOnly = c.Boolean(nullable: false),
+                        Tag = c.String(maxLength: 4000),
+                        Value = c.String(maxLength: 4000),
+                        Visible = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("Devices", t => t.DeviceId)
@@ -54,21 +52,21 @@ namespace Dramevan.Repositories.Migrations
                     {
                         Id = c.Int(nullable: false, identity: true),
                         DevicePropertyId = c.Int(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
+                        OptionValue = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("DeviceProperties", t => t.DevicePropertyId, cascadeDelete: true)
                 .Index(t => t.DevicePropertyId);
             
-            // The columns mirror Cameras (Archived, NameValue), so Down can restore the same
+            // The columns mirror Cameras (Active, Name), so Down can restore the same
             // shape.
             CreateTable(
                 "Devices",
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Archived = c.Boolean(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
+                        Active = c.Boolean(nullable: false),
+                        Name = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -78,9 +76,22 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        NameValue = c.String(maxLength: 4000),
+                        Name = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
+            
+            CreateTable(
+                "Licenses",
+                c => new
+                    {
+                        Id = c.Int(nullable: false, identity: true),
+                        LicenseKey = c.String(maxLength: 4000),
+                        MacroNumber = c.Short(nullable: false),
+                        ActivationOk = c.String(maxLength: 4000),
+                    })
+                .PrimaryKey(t => t.Id);
+            
+            RenameColumn("ServerConfig", "Months", "Days");
             
             // The column is non-nullable and is added before the old CameraId column is dropped.
             // It is not filled from CameraId, so recordings lose their camera link rather than
@@ -98,7 +109,6 @@ namespace Dramevan.Repositories.Migrations
             // them was removed at the top of Up. All camera data is discarded, and nothing copies
             // rows into the device tables.
             DropTable("CameraProperties");
-            DropTable("CameraPropertyOptionValues");
             DropTable("Cameras");
             DropTable("CameraTemplates");
         }
@@ -116,7 +126,7 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        NameValue = c.String(maxLength: 4000),
+                        Name = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -125,20 +135,8 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Archived = c.Boolean(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
-                    })
-                .PrimaryKey(t => t.Id);
-            
-            // No foreign key or index is set here. Both are added at the end of Down, after all
-            // tables exist.
-            CreateTable(
-                "CameraPropertyOptionValues",
-                c => new
-                    {
-                        Id = c.Int(nullable: false, identity: true),
-                        CameraPropertyId = c.Int(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
+                        Active = c.Boolean(nullable: false),
+                        Name = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -151,10 +149,10 @@ namespace Dramevan.Repositories.Migrations
                         Id = c.Int(nullable: false, identity: true),
                         CameraId = c.Int(),
                         CameraTemplateId = c.Int(),
-                        Checked = c.Boolean(nullable: false),
-                        NameValue = c.String(maxLength: 4000),
-                        TypeValue = c.String(maxLength: 4000),
-                        IsExpanded = c.Boolean(nullable: false),
+                        ReadOnly = c.Boolean(nullable: false),
+                        Tag = c.String(maxLength: 4000),
+                        Value = c.String(maxLength: 4000),
+                        Visible = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -179,16 +177,16 @@ namespace Dramevan.Repositories.Migrations
             DropTable("Devices");
             DropTable("DevicePropertyOptionValues");
             DropTable("DeviceProperties");
+            DropTable("Licenses");
+            RenameColumn("ServerConfig", "Days", "Months");
             // Indexes are recreated on the camera key columns before the foreign keys that use
             // them are added.
             CreateIndex("Recordings", "CameraId");
-            CreateIndex("CameraPropertyOptionValues", "CameraPropertyId");
             CreateIndex("CameraProperties", "CameraTemplateId");
             CreateIndex("CameraProperties", "CameraId");
-            // The cascade rules match the schema Up replaced: deleting a camera or property
-            // cascades, while the two property owner keys do not cascade.
+            // The cascade rules match the schema Up replaced: deleting a camera cascades, while
+            // the two property owner keys do not cascade.
             AddForeignKey("Recordings", "CameraId", "Cameras", "Id", cascadeDelete: true);
-            AddForeignKey("CameraPropertyOptionValues", "CameraPropertyId", "CameraProperties", "Id", cascadeDelete: true);
             AddForeignKey("CameraProperties", "CameraTemplateId", "CameraTemplates", "Id");
             AddForeignKey("CameraProperties", "CameraId", "Cameras", "Id");
         }

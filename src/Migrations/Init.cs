@@ -22,10 +22,10 @@ namespace Dramevan.Repositories.Migrations
                         Id = c.Int(nullable: false, identity: true),
                         CameraId = c.Int(),
                         CameraTemplateId = c.Int(),
-                        AutoFocus = c.Boolean(nullable: false),
-                        CustomCommand1 = c.String(maxLength: 4000),
-                        CustomCommand2 = c.String(maxLength: 4000),
-                        Active = c.Boolean(nullable: false),
+                        ReadOnly = c.Boolean(nullable: false),
+                        Tag = c.String(maxLength: 4000),
+                        Value = c.String(maxLength: 4000),
+                        Visible = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("Cameras", t => t.CameraId, cascadeDelete: true)
@@ -38,7 +38,7 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Id2 = c.String(maxLength: 4000),
+                        Name = c.String(maxLength: 4000),
                         ParticipantRoleId = c.Int(nullable: false),
                         SimulationId = c.Guid(nullable: false),
                     })
@@ -53,7 +53,7 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Name = c.String(maxLength: 4000),
+                        RoleName = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -71,10 +71,10 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Guid(nullable: false),
-                        ScenarioName = c.String(maxLength: 4000),
+                        Description = c.String(maxLength: 4000),
                         Name = c.String(maxLength: 4000),
                         SimTypeId = c.Int(),
-                        Deleted = c.Boolean(nullable: false),
+                        Active = c.Boolean(nullable: false),
                         Created = c.DateTime(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
@@ -87,10 +87,10 @@ namespace Dramevan.Repositories.Migrations
                     {
                         Id = c.Int(nullable: false, identity: true),
                         SimulationId = c.Guid(nullable: false),
-                        Name = c.String(maxLength: 4000),
-                        Location = c.String(maxLength: 4000),
-                        LastModified = c.DateTime(nullable: false),
-                        Deleted = c.DateTime(nullable: false),
+                        OrgPath = c.String(maxLength: 4000),
+                        ServerPath = c.String(maxLength: 4000),
+                        Updated = c.DateTime(nullable: false),
+                        Created = c.DateTime(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("Simulations", t => t.SimulationId, cascadeDelete: true)
@@ -102,10 +102,10 @@ namespace Dramevan.Repositories.Migrations
                     {
                         Id = c.Guid(nullable: false),
                         SimulationId = c.Guid(nullable: false),
-                        Start = c.DateTime(nullable: false),
-                        End = c.DateTime(nullable: false),
+                        StartTime = c.DateTime(nullable: false),
+                        EndTime = c.DateTime(nullable: false),
                         CameraId = c.Int(nullable: false),
-                        ErrorMessage = c.String(maxLength: 4000),
+                        Type = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("Cameras", t => t.CameraId, cascadeDelete: true)
@@ -118,7 +118,7 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Enabled = c.Boolean(nullable: false),
+                        Active = c.Boolean(nullable: false),
                         Name = c.String(maxLength: 4000),
                     })
                 .PrimaryKey(t => t.Id);
@@ -139,11 +139,11 @@ namespace Dramevan.Repositories.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        IP = c.String(maxLength: 4000),
-                        RunActions = c.Boolean(nullable: false),
-                        RunTest = c.Boolean(nullable: false),
-                        Time = c.Int(nullable: false),
-                        MaxJpegQuality = c.Int(nullable: false),
+                        ServerName = c.String(maxLength: 4000),
+                        DeleteDataOlderThan = c.Boolean(nullable: false),
+                        DeleteTheOldestDataWhenLessThan = c.Boolean(nullable: false),
+                        ProcentFreeSpaceLeftOnDisk = c.Int(nullable: false),
+                        Months = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
         }
