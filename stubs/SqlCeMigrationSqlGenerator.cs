@@ -43,6 +43,24 @@ namespace System.Data.Entity.Migrations.Sql
                     column.DefaultValue = column.ClrDefaultValue;
                 return new[] { "ALTER TABLE " + Quote(addColumn.Table) + " ADD COLUMN " + Column(column) };
             }
+            var alterColumn = operation as AlterColumnOperation;
+            if (alterColumn != null)
+            {
+                // SQLite has no ALTER COLUMN: the new definition is added under a temporary name,
+                // the values are copied across, and it takes the old column's place.
+                var column = alterColumn.Column;
+                var name = column.Name;
+                var table = Quote(alterColumn.Table);
+                column.Name = name + "_altered";
+                var statements = Statements(new AddColumnOperation(alterColumn.Table, column)).Concat(new[]
+                {
+                    "UPDATE " + table + " SET " + Quote(column.Name) + " = " + Quote(name),
+                    "ALTER TABLE " + table + " DROP COLUMN " + Quote(name),
+                    "ALTER TABLE " + table + " RENAME COLUMN " + Quote(column.Name) + " TO " + Quote(name)
+                }).ToList();
+                column.Name = name;
+                return statements;
+            }
             var dropColumn = operation as DropColumnOperation;
             if (dropColumn != null)
                 return new[] { "ALTER TABLE " + Quote(dropColumn.Table) + " DROP COLUMN " + Quote(dropColumn.Name) };

@@ -7,6 +7,8 @@ using System.Data.Entity.Migrations;
 using System.Data.Entity.Migrations.Model;
 using System.Globalization;
 using System.Linq;
+using System.Web.Security;
+using Dramevan.Poco;
 using Dramevan.Repositories.Migrations;
 using Xunit;
 
@@ -40,6 +42,30 @@ namespace Dramevan.Repositories.Tests
                     fps.DevicePropertyOptionValues.OrderBy(o => o.Id).Select(o => o.Name + "=" + o.OptionValue));
                 Assert.Equal(21, context.DeviceProperties.Count());
             }
+        }
+
+        [Fact]
+        public void RollingBackToInitUndoesTheLaterMigrationsAndUpdateAppliesThemAgain()
+        {
+            TestDatabase.Delete();
+            Membership.CreateUser("fay", "secret");
+            var migrator = new DbMigrator(new Configuration());
+            migrator.Update();
+            using (var context = new DramevanContext())
+            {
+                context.Recordings.Add(new Recording { Id = Guid.NewGuid(), Type = "video", StartTime = DateTime.UtcNow, EndTime = DateTime.UtcNow });
+                context.SaveChanges();
+            }
+
+            migrator.Update("201201181634491_Init");
+
+            Assert.Equal(new[] { "201201181634491_Init" }, migrator.GetDatabaseMigrations());
+            Assert.False(Roles.RoleExists("Administrator"));
+            using (var context = new DramevanContext())
+                Assert.Equal(1, context.Database
+                    .SqlQuery<long>("SELECT \"notnull\" FROM pragma_table_info(@p0) WHERE name = @p1", "Recordings", "EndTime").Single());
+            migrator.Update();
+            Assert.Equal(12, migrator.GetDatabaseMigrations().Count());
         }
 
         private class Column

@@ -21,8 +21,8 @@ namespace Dramevan.Repositories.Migrations
 
         public override void Down()
         {
-            System.Web.Security.Roles.DeleteRole("Administrator");
-            System.Web.Security.Roles.DeleteRole("User");
+            System.Web.Security.Roles.DeleteRole("Administrator", false);
+            System.Web.Security.Roles.DeleteRole("User", false);
         }
 
         string IMigrationMetadata.Id
