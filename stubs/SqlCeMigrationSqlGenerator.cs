@@ -50,14 +50,13 @@ namespace System.Data.Entity.Migrations.Sql
                 // the values are copied across, and it takes the old column's place.
                 var column = alterColumn.Column;
                 var name = column.Name;
-                var table = Quote(alterColumn.Table);
-                column.Name = name + "_altered";
-                var statements = Statements(new AddColumnOperation(alterColumn.Table, column)).Concat(new[]
-                {
-                    "UPDATE " + table + " SET " + Quote(column.Name) + " = " + Quote(name),
-                    "ALTER TABLE " + table + " DROP COLUMN " + Quote(name),
-                    "ALTER TABLE " + table + " RENAME COLUMN " + Quote(column.Name) + " TO " + Quote(name)
-                }).ToList();
+                var temporary = name + "_altered";
+                column.Name = temporary;
+                var statements = Statements(new AddColumnOperation(alterColumn.Table, column))
+                    .Concat(new[] { "UPDATE " + Quote(alterColumn.Table) + " SET " + Quote(temporary) + " = " + Quote(name) })
+                    .Concat(Statements(new DropColumnOperation(alterColumn.Table, name)))
+                    .Concat(Statements(new RenameColumnOperation(alterColumn.Table, temporary, name)))
+                    .ToList();
                 column.Name = name;
                 return statements;
             }
