@@ -79,6 +79,10 @@ namespace System.Data.Entity.Migrations.Sql
             // SQLite can neither add nor drop a constraint on an existing table, so no foreign key is written.
             if (operation is AddForeignKeyOperation || operation is DropForeignKeyOperation)
                 return new string[0];
+            var sql = operation as SqlOperation;
+            if (sql != null)
+                // SQLite takes explicit values in an INTEGER PRIMARY KEY without SQL Server Compact's IDENTITY_INSERT.
+                return sql.Sql.StartsWith("SET IDENTITY_INSERT ") ? new string[0] : new[] { sql.Sql };
             var history = operation as HistoryOperation;
             if (history != null)
                 return history.CommandTrees.Select(History);

@@ -51,9 +51,13 @@ namespace Dramevan.Repositories.Tests
             Membership.CreateUser("fay", "secret");
             var migrator = new DbMigrator(new Configuration());
             migrator.Update();
+            var finished = Guid.NewGuid();
+            var ended = new DateTime(2012, 6, 4, 14, 34, 12);
             using (var context = new DramevanContext())
             {
-                context.Recordings.Add(new Recording { Id = Guid.NewGuid(), Type = "video", StartTime = DateTime.UtcNow, EndTime = DateTime.UtcNow });
+                var device = context.Device.Add(new Device { Name = "Web cam", Active = true });
+                context.Recordings.Add(new Recording { Id = finished, Type = "video", StartTime = ended.AddHours(-1), EndTime = ended, Device = device });
+                context.Recordings.Add(new Recording { Id = Guid.NewGuid(), Type = "video", StartTime = DateTime.UtcNow, Device = device });
                 context.SaveChanges();
             }
 
@@ -66,6 +70,12 @@ namespace Dramevan.Repositories.Tests
                     .SqlQuery<long>("SELECT \"notnull\" FROM pragma_table_info(@p0) WHERE name = @p1", "Recordings", "EndTime").Single());
             migrator.Update();
             Assert.Equal(12, migrator.GetDatabaseMigrations().Count());
+            using (var context = new DramevanContext())
+            {
+                var recording = context.Recordings.Include("Device").Single(r => r.Id == finished);
+                Assert.Equal(ended, recording.EndTime);
+                Assert.Equal("Web cam", recording.Device.Name);
+            }
         }
 
         private class Column

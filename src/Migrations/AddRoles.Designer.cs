@@ -11,7 +11,7 @@ namespace Dramevan.Repositories.Migrations
             System.Web.Security.Roles.CreateRole("User");
 
             int totalRecords;
-            var users = System.Web.Security.Membership.GetAllUsers(0, 10000, out totalRecords);
+            var users = System.Web.Security.Membership.GetAllUsers(0, int.MaxValue, out totalRecords);
             foreach (System.Web.Security.MembershipUser user in users)
             {
                 System.Web.Security.Roles.AddUserToRole(user.UserName, "Administrator");

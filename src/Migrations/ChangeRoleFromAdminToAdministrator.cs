@@ -23,9 +23,9 @@ namespace Dramevan.Repositories.Migrations
             
             Roles.CreateRole("Administrator");
             int totalCount;
-            // Reads page 0 with a page size of 10000; totalCount receives the full number of users
-            // but is not used afterwards.
-            var users = Membership.GetAllUsers(0, 10000, out totalCount);
+            // Reads every user as one page; totalCount receives the full number of users but is
+            // not used afterwards.
+            var users = Membership.GetAllUsers(0, int.MaxValue, out totalCount);
             foreach(MembershipUser user in users)
             {
                 // Only users currently in Admin are moved; other users keep their roles unchanged.

@@ -94,9 +94,13 @@ namespace Dramevan.Repositories.Migrations
             RenameColumn("ServerConfig", "Months", "Days");
             
             // The column is non-nullable and is added before the old CameraId column is dropped.
-            // It is not filled from CameraId, so recordings lose their camera link rather than
-            // being mapped to a device.
+            // Each camera becomes the device with its Id, so the recordings keep their camera link
+            // as their device.
             AddColumn("Recordings", "DeviceId", c => c.Int(nullable: false));
+            Sql("SET IDENTITY_INSERT Devices ON");
+            Sql("INSERT INTO Devices (Id, Active, Name) SELECT Id, Active, Name FROM Cameras");
+            Sql("SET IDENTITY_INSERT Devices OFF");
+            Sql("UPDATE Recordings SET DeviceId = CameraId");
             // Deleting a device cascades to its recordings, which matches the cascade that Down
             // restores on the Recordings to Cameras key.
             AddForeignKey("Recordings", "DeviceId", "Devices", "Id", cascadeDelete: true);
@@ -106,16 +110,16 @@ namespace Dramevan.Repositories.Migrations
             DropColumn("Recordings", "CameraId");
             
             // The camera tables can be dropped in any order here because every foreign key between
-            // them was removed at the top of Up. All camera data is discarded, and nothing copies
-            // rows into the device tables.
+            // them was removed at the top of Up. Camera properties and templates are discarded, and
+            // nothing copies them into the device tables.
             DropTable("CameraProperties");
             DropTable("Cameras");
             DropTable("CameraTemplates");
         }
         
         /// <summary>
-        /// Down rebuilds the camera schema with the same column shapes as before Up. It does not
-        /// move any device or recording data back.
+        /// Down rebuilds the camera schema with the same column shapes as before Up. Devices move
+        /// back as cameras with the recordings that use them; device properties are not moved.
         /// </summary>
         public override void Down()
         {
@@ -156,8 +160,12 @@ namespace Dramevan.Repositories.Migrations
                     })
                 .PrimaryKey(t => t.Id);
             
-            // Like DeviceId in Up, the new column is non-nullable and is not filled from DeviceId.
+            // Like DeviceId in Up, the new column is non-nullable and is filled from DeviceId.
             AddColumn("Recordings", "CameraId", c => c.Int(nullable: false));
+            Sql("SET IDENTITY_INSERT Cameras ON");
+            Sql("INSERT INTO Cameras (Id, Active, Name) SELECT Id, Active, Name FROM Devices");
+            Sql("SET IDENTITY_INSERT Cameras OFF");
+            Sql("UPDATE Recordings SET CameraId = DeviceId");
             // The device indexes and foreign keys must be gone before their tables and the
             // Recordings.DeviceId column can be dropped.
             DropIndex("Recordings", new[] { "DeviceId" });

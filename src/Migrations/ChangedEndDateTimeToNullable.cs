@@ -7,14 +7,14 @@ namespace Dramevan.Repositories.Migrations
     {
         public override void Up()
         {
-            // Dropping the column before adding it back discards every stored EndTime, so all
-            // existing recordings end up with null.
-            DropColumn("Recordings", "EndTime");
-            AddColumn("Recordings", "EndTime", c => c.DateTime(nullable: true));
+            // Altering the column in place keeps every stored EndTime.
+            AlterColumn("Recordings", "EndTime", c => c.DateTime(nullable: true));
         }
         
         public override void Down()
         {
+            // A recording without an end time ends when it started, so the column can be required again.
+            Sql("UPDATE Recordings SET EndTime = StartTime WHERE EndTime IS NULL");
             AlterColumn("Recordings", "EndTime", c => c.DateTime(nullable: false));
         }
     }
