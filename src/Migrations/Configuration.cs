@@ -56,8 +56,6 @@ namespace Dramevan.Repositories.Migrations
         {
             
 
-            // The migrator created here is not used afterwards.
-            var d = new DbMigrator(new Configuration());
             var queryable = context.DeviceProperties.Where(y => y.Tag == "type" && y.Value == "mic");
             // Any existing "mic" type property means the data is present. Returning here keeps
             // reruns from inserting duplicate roles and templates.
@@ -494,13 +492,10 @@ namespace Dramevan.Repositories.Migrations
         /// </summary>
         public static int RandomNumber(int min,int max)
         {
-            int num;
             lock (syncLock)
             {
-                num=random.Next(min, max);
-          
+                return random.Next(min, max);
             }
-            return num;
         }
     }
 
