@@ -8,12 +8,12 @@ namespace Dramevan.Repositories.Migrations
     {
         public override void Up()
         {
-            base.AddColumn("ServerConfig", "WorkingDirectory", c => c.String(maxLength: 4000));
+            AddColumn("ServerConfig", "WorkingDirectory", c => c.String(maxLength: 4000));
         }
         
         public override void Down()
         {
-            base.DropColumn("ServerConfig", "WorkingDirectory");
+            DropColumn("ServerConfig", "WorkingDirectory");
         }
 
         string IMigrationMetadata.Id
