@@ -45,7 +45,7 @@ namespace Dramevan.Repositories
 
         DbEntityEntry IContext.Entry<TEntity>(TEntity entity)
         {
-            return Entry((object)entity);
+            return Entry(entity);
         }
 
         IDbSet<TEntity> IContext.Set<TEntity>()
